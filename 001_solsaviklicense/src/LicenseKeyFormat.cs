@@ -24,9 +24,7 @@ namespace solsavik_license
             return licenseKey[0..^4] + "****";
         }
 
-        [GeneratedRegex("[^A-Z0-9]")]
-        public static partial Regex MyRegexToSimple();
-        [GeneratedRegex("(.{4})(?!$)")]
-        public static partial Regex MyRegexAdjust();
+        public static Regex MyRegexToSimple() => new Regex("[^A-Z0-9]");
+        public static Regex MyRegexAdjust() => new Regex("(.{4})(?!$)");
     }
 }
