@@ -1,0 +1,84 @@
+using System.Reflection;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs a test body on its own STA thread in a fresh working directory (settings.db is
+    /// relative to it), pumps the WinForms loop and answers message boxes, recording their text.
+    /// </summary>
+    internal sealed class Ui
+    {
+        public readonly List<string> Messages = new List<string>();
+        public string Dir = "";
+
+        public static void Run(Action<Ui> body)
+        {
+            Exception? error = null;
+            var thread = new Thread(() =>
+            {
+                var ui = new Ui();
+                string old = Environment.CurrentDirectory;
+                ui.Dir = Path.Combine(Path.GetTempPath(), "elvanix-test-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(ui.Dir);
+                Environment.CurrentDirectory = ui.Dir;
+                var answer = new System.Windows.Forms.Timer { Interval = 50 };
+                answer.Tick += (s, e) => ui.AnswerMessageBoxes();
+                answer.Start();
+                try { body(ui); }
+                catch (Exception ex) { error = ex; }
+                finally
+                {
+                    answer.Stop();
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                    // Pooled connections keep pointing at this directory's settings.db.
+                    Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
+                    Environment.CurrentDirectory = old;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null) throw new TargetInvocationException(error.Message, error);
+        }
+
+        /// <summary>Pumps the loop until the condition holds, failing after the timeout.</summary>
+        public void Until(Func<bool> condition, int timeoutMs = 5000)
+        {
+            var end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!condition())
+            {
+                if (DateTime.Now > end) throw new TimeoutException("condition not met in time");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>Pumps the loop for the given time.</summary>
+        public void Pump(int ms)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        private void AnswerMessageBoxes()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (f.GetType().Name != "MessageBoxForm") continue;
+                var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                Messages.Add((string?)text?.GetValue(f) ?? "");
+                f.Close();
+            }
+        }
+
+        public static T Get<T>(object owner, string field) =>
+            (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public)!.GetValue(owner)!;
+
+        public static void Call(object owner, string method, params object?[] args) =>
+            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(owner, args);
+    }
+}
