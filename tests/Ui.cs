@@ -11,10 +11,24 @@ namespace Tests
         public readonly List<string> Messages = new List<string>();
         public string Dir = "";
 
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> queue = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        /// <summary>Mono's WinForms keeps to the thread that first used it, so every test runs on this one.</summary>
+        static readonly Thread uiThread = StartUiThread();
+
+        static Thread StartUiThread()
+        {
+            var thread = new Thread(() => { foreach (Action action in queue.GetConsumingEnumerable()) action(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return thread;
+        }
+
         public static void Run(Action<Ui> body)
         {
             Exception? error = null;
-            var thread = new Thread(() =>
+            using var done = new ManualResetEventSlim();
+            queue.Add(() =>
             {
                 var ui = new Ui();
                 string old = Environment.CurrentDirectory;
@@ -28,16 +42,15 @@ namespace Tests
                 catch (Exception ex) { error = ex; }
                 finally
                 {
-                    answer.Stop();
+                    answer.Dispose();
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
                     // Pooled connections keep pointing at this directory's settings.db.
                     Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
                     Environment.CurrentDirectory = old;
+                    done.Set();
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            done.Wait();
             if (error != null) throw new TargetInvocationException(error.Message, error);
         }
 

@@ -109,10 +109,12 @@ namespace solsavik_license
         {
             string url = AppConstants.PURCHASE_URL + $"{m_software_id}";
 
-            // デフォルトブラウザでURLを開く
+            // デフォルトブラウザでURLを開く（Mono の Linux 版は URL を直接開けないため xdg-open に渡す）
+            bool unix = Environment.OSVersion.Platform == PlatformID.Unix;
             System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo
             {
-                FileName = url,
+                FileName = unix ? "xdg-open" : url,
+                Arguments = unix ? url : "",
                 UseShellExecute = true // デフォルトブラウザを使用
             });
         }
