@@ -77,6 +77,30 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Opens a modal dialog and runs the script inside its loop. Whatever the script leaves
+        /// open is hidden afterwards so the dialog returns.
+        /// </summary>
+        public void Modal(Action open, Action script)
+        {
+            Exception? error = null;
+            var start = new System.Windows.Forms.Timer { Interval = 50 };
+            start.Tick += (s, e) =>
+            {
+                start.Stop();
+                try { script(); }
+                catch (Exception ex) { error = ex; }
+                finally
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList()) f.Hide();
+                }
+            };
+            start.Start();
+            open();
+            start.Dispose();
+            if (error != null) throw new TargetInvocationException(error.Message, error);
+        }
+
         private void AnswerMessageBoxes()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())

@@ -195,6 +195,9 @@ namespace elvanix
 							_ = MessageBox.Show("プロファイル名、Prefixに値がないか、他と重複しています。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							return;
 						}
+						// Renamed before the selection is restored below, so the SelectedIndexChanged
+						// raised there finds the profile by its new name.
+						LstProfile.Items[index] = TxtProfileName.Text;
 						break;
 					}
 
@@ -233,14 +236,6 @@ namespace elvanix
 						// The profile is already in the model, so the SelectedIndexChanged raised
 						// here can resolve the new name to its Profile.
 						LstProfile.SelectedIndex = LstProfile.Items.Count - 1;     // 作成したプロファイルをハイライトさせる
-						break;
-					}
-
-				case EDIT_MODE.EDIT:
-					{
-						// Replaces the entry at the selection restored above, so the list shows
-						// the renamed profile in the same position.
-						LstProfile.Items[LstProfile.SelectedIndex] = TxtProfileName.Text;
 						break;
 					}
 
@@ -389,6 +384,7 @@ namespace elvanix
 							_ = MessageBox.Show("通貨ペア名に値がないか、他と重複しています。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							return;
 						}
+						LstSymbol.Items[index] = TxtSymbolName.Text;
 						break;
 					}
 
@@ -423,12 +419,6 @@ namespace elvanix
 					{
 						LstSymbol.Items.Add(TxtSymbolName.Text);
 						LstSymbol.SelectedIndex = LstSymbol.Items.Count - 1;     // 作成した通貨ペアをハイライトさせる
-						break;
-					}
-
-				case EDIT_MODE.EDIT:
-					{
-						LstSymbol.Items[LstSymbol.SelectedIndex] = TxtSymbolName.Text;
 						break;
 					}
 
@@ -679,7 +669,8 @@ namespace elvanix
 		// 通貨ペア名から通貨ペアを取得
 		private Symbol SelectSymbol(string symbolName)
 		{
-			// Matches on name alone across every profile's symbols and returns the first match.
+			// Matches on name among the selected profile's symbols, as the same name may stand
+			// under another profile.
 			if (m_profileInfo == null || symbolName == null)
 			{
 				return null;
@@ -687,7 +678,7 @@ namespace elvanix
 
 			foreach (Symbol symbol in m_profileInfo.Symbols)
 			{
-				if (symbol.Name == symbolName)
+				if (symbol.Name == symbolName && symbol.Profile == m_selected_profile?.Id)
 				{
 					return symbol;
 				}
