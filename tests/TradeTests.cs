@@ -177,7 +177,7 @@ namespace Tests
                 C<Button>(list, "BtnClose").PerformClick();
             });
             Assert.False(list.Visible);
-            Assert.True(panel.Visible);
+            Assert.True(panel.Visible && panel.Enabled);
             Assert.Equal(new[] { (true, 0.20), (false, 0.15) }, ea.Orders.Select(o => (o.Buy, o.Lots)));
         });
 

@@ -128,7 +128,9 @@ namespace elvanix
         {
             // Polling stops while the window is hidden.
             timer.Stop();
-            Hide();
+            // Close, not Hide: a modal form is only hidden by it, and Mono re-enables the panel
+            // only when its modal loop ends this way.
+            Close();
             m_tradeForm.Show();
         }
 
