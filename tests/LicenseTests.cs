@@ -169,6 +169,32 @@ namespace Tests
         });
 
         [Fact]
+        public void SettingsDialogShowsTheHeldKeyAndOpensTheMatchingForm() => Ui.Run(ui =>
+        {
+            DBInit.Init();
+            var panel = new TradeForm();
+            panel.Show();
+            panel.m_licenseKey = Key;
+            ui.Modal(() => C<Button>(panel, "BtnProfileSettings").PerformClick(), () =>
+            {
+                var f = panel.profileSettingsForm!;
+                Assert.Equal("ABCD-1234-EFGH-****", C<Label>(f, "LblLicenseKey").Text);
+                Assert.Equal("ライセンス登録解除", C<LinkLabel>(f, "LnkRegLicense").Text);
+                ui.Modal(() => Ui.Call(f, "LnkRegLicense_LinkClicked", f, null), () =>
+                {
+                    var unreg = Application.OpenForms.OfType<FrmUnreg>().Single();
+                    Assert.Equal("ABCD-1234-EFGH-****", C<Label>(unreg, "LblLicenseKey").Text);
+                    unreg.Close();
+                });
+                // The key is read again from the registry, which holds none.
+                Assert.Equal("未登録", C<Label>(f, "LblLicenseKey").Text);
+                ui.Modal(() => Ui.Call(f, "LnkRegLicense_LinkClicked", f, null), () =>
+                    Application.OpenForms.OfType<FrmReg>().Single().Close());
+                C<Button>(f, "BtnCancel").PerformClick();
+            });
+        });
+
+        [Fact]
         public void PanelStartRefusesAStoredKeyAndNeverConnects() => Ui.Run(ui =>
         {
             RegistryUtility.RegGUID(AppGuid, Key);
