@@ -172,8 +172,7 @@ namespace Tests
         public void SettingsDialogShowsTheHeldKeyAndOpensTheMatchingForm() => Ui.Run(ui =>
         {
             DBInit.Init();
-            var panel = new TradeForm();
-            panel.Show();
+            var panel = ui.Panel();
             panel.m_licenseKey = Key;
             ui.Modal(() => C<Button>(panel, "BtnProfileSettings").PerformClick(), () =>
             {
@@ -200,8 +199,7 @@ namespace Tests
             RegistryUtility.RegGUID(AppGuid, Key);
             try
             {
-                var panel = new TradeForm();
-                panel.Show();
+                var panel = ui.Panel();
                 ui.Until(() => ui.Messages.Count == 1, 20000);
                 Assert.StartsWith("ライセンスに問題があります", ui.Messages[0]);
                 Assert.Contains("ステータスコード: 403", ui.Messages[0]);

@@ -20,13 +20,6 @@ namespace Tests
             info.EndTransaction(true);
         }
 
-        static TradeForm Panel()
-        {
-            var panel = new TradeForm();
-            panel.Show();
-            return panel;
-        }
-
         static void Open(Ui ui, TradeForm panel, Action<ProfileSettingsForm> script) =>
             ui.Modal(() => C<Button>(panel, "BtnProfileSettings").PerformClick(), () => script(panel.profileSettingsForm!));
 
@@ -53,7 +46,7 @@ namespace Tests
         public void DialogCreatesRenamesAndDeletesThenCommitsOrRollsBack() => Ui.Run(ui =>
         {
             DBInit.Init();
-            var panel = Panel();
+            var panel = ui.Panel();
             Open(ui, panel, f =>
             {
                 Assert.Equal("未登録", C<Label>(f, "LblLicenseKey").Text);
@@ -116,7 +109,7 @@ namespace Tests
         public void SymbolOfTheSelectedProfileIsEditedWhenNamesRepeat() => Ui.Run(ui =>
         {
             Seed(("A", "PA", new[] { "EURUSD", "USDJPY" }), ("B", "PB", new[] { "EURUSD", "USDJPY" }));
-            var panel = Panel();
+            var panel = ui.Panel();
             Open(ui, panel, f =>
             {
                 Pick(f, "LstProfile", "B");
@@ -136,7 +129,7 @@ namespace Tests
         public void RenamedEntriesStaySelectedAndEditable() => Ui.Run(ui =>
         {
             Seed(("A", "PA", new[] { "GBPUSD" }));
-            var panel = Panel();
+            var panel = ui.Panel();
             Open(ui, panel, f =>
             {
                 Pick(f, "LstProfile", "A");

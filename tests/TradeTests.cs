@@ -26,8 +26,7 @@ namespace Tests
 
             using var ea = new Ea(prefix, "EURUSD", canTrade, interCp, step: 0);
             if (startEa) ea.Start();
-            var panel = new TradeForm();
-            panel.Show();
+            var panel = ui.Panel();
             panel.m_licenseKey = key;
             C<ComboBox>(panel, "CmbProfile").SelectedIndex = 0;
             C<ComboBox>(panel, "CmbSymbol").SelectedIndex = 0;
@@ -41,7 +40,6 @@ namespace Tests
         /// <summary>Clicks and waits until the EA has answered the request.</summary>
         static void Request(Ui ui, Ea ea, Action click)
         {
-            ea.GetInt("RQ_ORDERING");
             click();
             ui.Until(() => ea.GetInt("RQ_ORDERING") == 2);
             ui.Pump(250);
@@ -256,8 +254,7 @@ namespace Tests
             panel.Close();
             Assert.Equal(0, ea.GetInt("EA_CONNECTED"));
 
-            var next = new TradeForm();
-            next.Show();
+            var next = ui.Panel();
             Assert.Equal(("25.0", "0.30", "23.0", "2.0", "12.5", "1.5"), (Text(next, "TxtSL"), Text(next, "TxtLots"), Text(next, "TxtTP"),
                 Text(next, "TxtRisk"), Text(next, "TxtDiffPips"), Text(next, "TxtTPATRRatio")));
             Assert.True(C<RadioButton>(next, "RbnStop").Checked && C<RadioButton>(next, "RbnDiffPips").Checked);

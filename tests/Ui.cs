@@ -10,18 +10,28 @@ namespace Tests
     {
         public readonly List<string> Messages = new List<string>();
         public string Dir = "";
+        readonly List<elvanix.TradeForm> panels = new List<elvanix.TradeForm>();
+
+        /// <summary>
+        /// Opens a panel as the program does. Its dialogs are disposed with it after the test: left
+        /// to the finalizer, Mono disposes them off their thread when the runner exits.
+        /// </summary>
+        public elvanix.TradeForm Panel()
+        {
+            var panel = new elvanix.TradeForm();
+            panel.Show();
+            panels.Add(panel);
+            return panel;
+        }
 
         static readonly System.Collections.Concurrent.BlockingCollection<Action> queue = new System.Collections.Concurrent.BlockingCollection<Action>();
 
         /// <summary>Mono's WinForms keeps to the thread that first used it, so every test runs on this one.</summary>
-        static readonly Thread uiThread = StartUiThread();
-
-        static Thread StartUiThread()
+        static Ui()
         {
             var thread = new Thread(() => { foreach (Action action in queue.GetConsumingEnumerable()) action(); }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            return thread;
         }
 
         public static void Run(Action<Ui> body)
@@ -43,6 +53,11 @@ namespace Tests
                 finally
                 {
                     answer.Dispose();
+                    foreach (var panel in ui.panels)
+                    {
+                        panel.profileSettingsForm?.Dispose();
+                        panel.orderListForm?.Dispose();
+                    }
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
                     // Pooled connections keep pointing at this directory's settings.db.
                     Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
