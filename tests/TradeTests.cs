@@ -67,6 +67,15 @@ namespace Tests
         }
 
         [Fact]
+        public void AShorterStringReplacesALongerOneWhole()
+        {
+            string key = "S" + Environment.TickCount + "_TEXT";
+            MT4SharedMemory.SetString(key, "EURUSD");
+            MT4SharedMemory.SetString(key, "JPY");
+            Assert.Equal("JPY", MT4SharedMemory.GetString(key));
+        }
+
+        [Fact]
         public void OrdersAtMarketLimitAndStopReachTheEa() => WithPanel((ui, panel, ea) =>
         {
             Connected(ui, panel);

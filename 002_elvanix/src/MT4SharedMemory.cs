@@ -107,14 +107,17 @@ namespace elvanix
             MemoryMappedViewAccessor accessor = mmf.CreateViewAccessor();
 
             // UTF-16 takes two bytes per character, plus one terminator byte. "EURUSD" takes 13
-            // bytes, and at most 2047 characters fit in 4096.
+            // bytes, and at most 2047 characters fit in 4096. The rest of the buffer is written as
+            // zeros, so no tail of a longer earlier value is left behind.
             byte[] data = Encoding.Unicode.GetBytes(val);
-            byte[] buffer = new byte[data.Length + 1];
+            byte[] buffer = new byte[Math.Max(data.Length + 1, BUFFER_SIZE)];
             Array.Copy(data, buffer, data.Length);
             buffer[data.Length] = 0; // Null terminator
 
             if (buffer.Length > BUFFER_SIZE)
             {
+                accessor.Dispose();
+                mmf.Dispose();
                 throw new ArgumentException("The string is too long to fit in the shared memory buffer.");
             }
 
