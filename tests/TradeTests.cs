@@ -82,7 +82,13 @@ namespace Tests
             Set(panel, "TxtLots", "0.10");
             Set(panel, "TxtSL", "20");
             Set(panel, "TxtTP", "30");
+            // The EA acts as soon as it sees the request flag, so the fields must be written by then.
+            double lotsAtFlag = -1;
+            var watch = new Thread(() => { while (ea.GetInt("RQ_ORDERING") == 0) { } lotsAtFlag = ea.GetDouble("OD_LOTS"); });
+            watch.Start();
             Request(ui, ea, () => C<Button>(panel, "BtnSell").PerformClick());
+            watch.Join();
+            Assert.Equal(0.10, lotsAtFlag);
             var sell = Assert.Single(ea.Orders);
             Assert.Equal((false, 0.10, 1.10000, 1.10200, 1.09700), (sell.Buy, sell.Lots, sell.OpenPrice, sell.StopLoss, sell.TakeProfit));
 

@@ -125,26 +125,26 @@ namespace elvanix
         //注文順序クローズの場合
         public void CloseTheOrder(int ticketNo)
         {
-            MT4SharedMemory.SetInt(this.mmf_pre + "RQ_ORDERING", 1);         //要求フラグ
             MT4SharedMemory.SetInt(this.mmf_pre + "RQ_TYPE", 1);     //1:CLOSE 
             MT4SharedMemory.SetInt(this.mmf_pre + "CL_TYPE", 3);     //CL_INDI:3 
             MT4SharedMemory.SetInt(this.mmf_pre + "CL_TICKETNO", ticketNo);
+            MT4SharedMemory.SetInt(this.mmf_pre + "RQ_ORDERING", 1);         //要求フラグ
         }
         //指定した注文を半決済(small)
         public void CloseTheOrderHalf(int ticketNo)
         {
-            MT4SharedMemory.SetInt(this.mmf_pre + "RQ_ORDERING", 1);         //要求フラグ
             MT4SharedMemory.SetInt(this.mmf_pre + "RQ_TYPE", 1);     //1:CLOSE
             MT4SharedMemory.SetInt(this.mmf_pre + "CL_TYPE", 4); //CL_INDIHALF:4 
             MT4SharedMemory.SetInt(this.mmf_pre + "CL_TICKETNO", ticketNo);
+            MT4SharedMemory.SetInt(this.mmf_pre + "RQ_ORDERING", 1);         //要求フラグ
         }
         //半決済
         public void CloseHalf(bool buy)
         {            
-            MT4SharedMemory.SetInt(this.mmf_pre + "RQ_ORDERING", 1);     //要求フラグ
             MT4SharedMemory.SetInt(this.mmf_pre + "RQ_TYPE", 1);        //1:CLOSE
             // 5 is CL_BUYHALF and 6 is CL_SELLHALF.
             MT4SharedMemory.SetInt(this.mmf_pre + "CL_TYPE", buy ? 5 : 6);      //半決済
+            MT4SharedMemory.SetInt(this.mmf_pre + "RQ_ORDERING", 1);     //要求フラグ
         }
 
         /// <summary>
@@ -1012,7 +1012,7 @@ namespace elvanix
 			double diff_pips = RbnDiffPips.Checked && RbnDiffPips.Enabled ? double.Parse(TxtDiffPips.Text) : 0d;
 
 			// The whole request is written through the prefixed keys; RQ_TYPE 0 means a new order.
-			MT4SharedMemory.SetInt(this.mmf_pre + "RQ_ORDERING", 1);
+			// The request flag is raised last, once every field is in place.
 			MT4SharedMemory.SetInt(this.mmf_pre + "RQ_TYPE", 0);			//0:NEW 
 			MT4SharedMemory.SetInt(this.mmf_pre + "OD_TYPE", (int)ope);
 			MT4SharedMemory.SetDouble(this.mmf_pre + "OD_LOTS", lots);
@@ -1020,13 +1020,14 @@ namespace elvanix
 			MT4SharedMemory.SetDouble(this.mmf_pre + "OD_STOPLOSS", sl);
 			MT4SharedMemory.SetDouble(this.mmf_pre + "OD_TAKEPROFIT", tp);
 			MT4SharedMemory.SetDouble(this.mmf_pre + "OD_DIFFPIPS", diff_pips);
+			MT4SharedMemory.SetInt(this.mmf_pre + "RQ_ORDERING", 1);
 		}
 
 		private void ClosePosition(CLS_TYPE cls_type)
 		{
-			MT4SharedMemory.SetInt(this.mmf_pre + "RQ_ORDERING", 1);
 			MT4SharedMemory.SetInt(this.mmf_pre + "RQ_TYPE", 1);	// 1:CLOSE 
 			MT4SharedMemory.SetInt(this.mmf_pre + "CL_TYPE", (int)cls_type);
+			MT4SharedMemory.SetInt(this.mmf_pre + "RQ_ORDERING", 1);
 		}
 
 		private double CalcInterCPAvg()

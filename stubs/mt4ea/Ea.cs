@@ -117,12 +117,7 @@ namespace MT4EAStub
                     int connected = GetInt("EA_CONNECTED");
                     if (connected != m_connected) Log(connected == 1 ? "panel connected" : "panel left");
                     m_connected = connected;
-                    if (GetInt("RQ_ORDERING") == 1)
-                    {
-                        // The panel raises the flag before it writes the request's fields.
-                        Thread.Sleep(30);
-                        Handle();
-                    }
+                    if (GetInt("RQ_ORDERING") == 1) Handle();
                 }
             }
         }
