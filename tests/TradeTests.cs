@@ -181,8 +181,23 @@ namespace Tests
                 ui.Until(() => buys.Rows.Count == 2 && (double)buys.Rows[0].Cells[2].Value == 0.20);
                 Request(ui, ea, () => Ui.Call(list, "DgvOrders_CellClick", buys, new DataGridViewCellEventArgs(8, 1)));
                 ui.Until(() => buys.Rows.Count == 1);
-                Request(ui, ea, () => C<Button>(list, "BtnSellHalfClosing").PerformClick());
+                // A first click on the inactive list presses the button under the cursor once, and
+                // the click itself is discarded.
+                var half = C<Button>(list, "BtnSellHalfClosing");
+                Cursor.Position = half.PointToScreen(new Point(half.Width / 2, half.Height / 2));
+                var activate = new object[] { Message.Create(list.Handle, 0x21, IntPtr.Zero, IntPtr.Zero) };
+                Request(ui, ea, () => list.GetType().GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!.Invoke(list, activate));
+                Assert.Equal((IntPtr)2, ((Message)activate[0]).Result);
                 ui.Until(() => (double)sells.Rows[0].Cells[2].Value == 0.15);
+
+                // With requests from both sides pending, both grids are reloaded.
+                buys.Rows[0].Cells[0].Value = 9999;
+                Request(ui, ea, () =>
+                {
+                    Ui.Call(list, "DgvOrders_CellClick", buys, new DataGridViewCellEventArgs(8, 0));
+                    C<Button>(list, "BtnSellHalfClosing").PerformClick();
+                });
+                ui.Until(() => (double)sells.Rows[0].Cells[2].Value == 0.08 && (int)buys.Rows[0].Cells[0].Value != 9999);
 
                 buys.Rows[0].Cells[0].Value = 9999;
                 Request(ui, ea, () => Ui.Call(list, "DgvOrders_CellClick", buys, new DataGridViewCellEventArgs(8, 0)));
@@ -191,7 +206,7 @@ namespace Tests
             });
             Assert.False(list.Visible);
             Assert.True(panel.Visible && panel.Enabled);
-            Assert.Equal(new[] { (true, 0.20), (false, 0.15) }, ea.Orders.Select(o => (o.Buy, o.Lots)));
+            Assert.Equal(new[] { (true, 0.20), (false, 0.08) }, ea.Orders.Select(o => (o.Buy, o.Lots)));
         });
 
         [Fact]

@@ -10,6 +10,7 @@ namespace elvanix
         private const int TIMER_INTERVAL = 100;
         private const int WM_MOUSEACTIVATE = 0x0021;
         private const int MA_ACTIVATE = 1;
+        private const int MA_ACTIVATEANDEAT = 2;
 
         private string mmf_pre;
         private bool m_intercp;
@@ -28,7 +29,8 @@ namespace elvanix
 
         /// <summary>
         /// The first click on this inactive window both activates it and reaches a button or grid
-        /// button cell under the cursor, so the user need not click twice.
+        /// button cell under the cursor, so the user need not click twice. That click is then
+        /// discarded, so the button's action does not run a second time.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
@@ -41,6 +43,7 @@ namespace elvanix
                 if (child is Button btn)
                 {
                     btn.PerformClick();
+                    m.Result = (IntPtr)MA_ACTIVATEANDEAT;
                 }
                 else if (child is DataGridView dgv)
                 {
@@ -52,6 +55,7 @@ namespace elvanix
                         // This calls the grid handler directly, so it runs the same checks and
                         // flags as a normal cell click.
                         DgvOrders_CellClick(dgv, new DataGridViewCellEventArgs(hitTest.ColumnIndex, hitTest.RowIndex));
+                        m.Result = (IntPtr)MA_ACTIVATEANDEAT;
                     }
                 }
                 // The message is not passed to the base handler a second time.
@@ -139,7 +143,10 @@ namespace elvanix
             var dgv = (DataGridView)sender;
             // The side is taken from the grid name, so the grid names must keep "Buy".
             bool buy = dgv.Name.Contains("Buy");
+            bool requesting = m_requesting;
             DgvCellCick(dgv, e, buy);
+            // The flags are set only when this click sent a request.
+            if (requesting || !m_requesting) return;
             if (buy)
             {
                 m_buy_req = true;
@@ -249,13 +256,13 @@ namespace elvanix
             {
                 if (!processing)
                 {
-                    // Only one side is reloaded per tick, and the buy side takes precedence.
+                    // Each side with a request is reloaded.
                     if (m_buy_req)
                     {
                         DispOrders(DgvBuyOrders, true);
                         m_buy_req = false;
                     }
-                    else if (m_sell_req)
+                    if (m_sell_req)
                     {
                         DispOrders(DgvSellOrders, false);
                         m_sell_req = false;
