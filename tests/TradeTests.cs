@@ -22,6 +22,7 @@ namespace Tests
             var info = new ProfileInfo();
             info.StartTransaction();
             info.SymbolAdd(info.ProfileAdd("P", prefix), "EURUSD");
+            info.ProfileAdd("Q", "Q" + prefix);
             info.EndTransaction(true);
 
             using var ea = new Ea(prefix, "EURUSD", canTrade, interCp, step: 0);
@@ -55,6 +56,8 @@ namespace Tests
                 Connected(ui, panel);
                 Assert.Equal(("1.10000", "1.10012", "1.2"), (Text(panel, "LblBid"), Text(panel, "LblAsk"), Text(panel, "LblSpread")));
                 Assert.Equal(1, ea.GetInt("EA_CONNECTED"));
+                C<ComboBox>(panel, "CmbProfile").SelectedIndex = 1;
+                Assert.Equal(0, ea.GetInt("EA_CONNECTED"));
             });
             WithPanel((ui, panel, ea) => ui.Until(() => Text(panel, "LblStatus") == "MT4のEAが起動していません"), startEa: false);
             WithPanel((ui, panel, ea) => ui.Until(() => Text(panel, "LblStatus") == "通貨ペアは現在取引が停止中です"), canTrade: false);

@@ -281,6 +281,8 @@ namespace elvanix
 		{
 			m_profile = null;
 
+			// The previous symbol's plug-in is told the panel has left before InitSymbol nulls mmf_pre.
+			this.CancelSelectionSymbol();
 			this.InitSymbol();
 
 			if (m_profileInfo != null)
