@@ -110,6 +110,12 @@ namespace Tests
             C<Button>(panel, "BtnBuy").PerformClick();
             Assert.Equal(2, ea.GetInt("RQ_ORDERING"));
             Assert.Equal(2, ea.Pending.Count);
+
+            // A stop-loss box holding only "." sends no stop.
+            C<RadioButton>(panel, "RbnMarket").Checked = true;
+            Set(panel, "TxtSL", ".");
+            Request(ui, ea, () => C<Button>(panel, "BtnBuy").PerformClick());
+            Assert.Equal(0, ea.Orders.Last().StopLoss);
         });
 
         [Fact]
@@ -292,6 +298,13 @@ namespace Tests
                 Text(next, "TxtRisk"), Text(next, "TxtDiffPips"), Text(next, "TxtTPATRRatio")));
             Assert.True(C<RadioButton>(next, "RbnStop").Checked && C<RadioButton>(next, "RbnDiffPips").Checked);
             Assert.True(C<CheckBox>(next, "CbxTPATR").Checked && !C<CheckBox>(next, "CbxSLATR").Checked);
+
+            // A box holding only "." is stored as empty and the other values are still saved.
+            Set(next, "TxtSL", ".");
+            Set(next, "TxtLots", "0.50");
+            next.Close();
+            var third = ui.Panel();
+            Assert.Equal(("", "0.50"), (Text(third, "TxtSL"), Text(third, "TxtLots")));
         });
     }
 }

@@ -687,21 +687,22 @@ namespace elvanix
         double? tpatr_ratio = null;
 
 
-				if (TxtSL.Text != string.Empty)
+				// A box holding only ".", which the key filter lets through, is stored as empty.
+				if (double.TryParse(TxtSL.Text, out double sl_value))
 				{
-					sl = System.Convert.ToDouble(TxtSL.Text);
+					sl = sl_value;
 				}
-				if (TxtLots.Text != string.Empty)
+				if (double.TryParse(TxtLots.Text, out double lots_value))
 				{
-					lots = System.Convert.ToDouble(TxtLots.Text);
+					lots = lots_value;
 				}
-				if (TxtTP.Text != string.Empty)
+				if (double.TryParse(TxtTP.Text, out double tp_value))
 				{
-					tp = System.Convert.ToDouble(TxtTP.Text);
+					tp = tp_value;
 				}
-				if (TxtRisk.Text != string.Empty)
+				if (double.TryParse(TxtRisk.Text, out double risk_value))
 				{
-					risk = System.Convert.ToDouble(TxtRisk.Text);
+					risk = risk_value;
 				}
 				// Check boxes are stored as 1 or 0.
 				auto_lots = CbxAutoLots.Checked ? 1 : 0;
@@ -726,20 +727,20 @@ namespace elvanix
 				{
 					ls_opt_type = 1;
 				}
-				if (TxtDiffPips.Text != string.Empty)
+				if (double.TryParse(TxtDiffPips.Text, out double diff_pips_value))
 				{
-					diff_pips = System.Convert.ToDouble(TxtDiffPips.Text);
+					diff_pips = diff_pips_value;
 				}
 				overwrite = CbxOverWrite.Checked ? 1 : 0;
 				slatr = CbxSLATR.Checked ? 1 : 0;
-				if (TxtSLATRRatio.Text != string.Empty)
+				if (double.TryParse(TxtSLATRRatio.Text, out double slatr_ratio_value))
 				{
-					slatr_ratio = Convert.ToDouble(TxtSLATRRatio.Text);
+					slatr_ratio = slatr_ratio_value;
 				}
 				tpatr = CbxTPATR.Checked ? 1 : 0;
-				if (TxtTPATRRatio.Text != string.Empty)
+				if (double.TryParse(TxtTPATRRatio.Text, out double tpatr_ratio_value))
 				{
-					tpatr_ratio = Convert.ToDouble(TxtTPATRRatio.Text);
+					tpatr_ratio = tpatr_ratio_value;
 				}
 
 				m_last_form_value.WriteToDB(sl, lots, tp, risk, auto_lots, trade_type, ls_opt_type, diff_pips, overwrite, slatr, slatr_ratio, tpatr, tpatr_ratio);
@@ -1007,8 +1008,9 @@ namespace elvanix
 		private void Trade(TRADE_OPE ope)
 		{
 			double lots = double.Parse(TxtLots.Text);
-			double sl = TxtSL.Text == string.Empty ? 0d : double.Parse(TxtSL.Text);
-			double tp = TxtTP.Text == string.Empty ? 0d : double.Parse(TxtTP.Text);
+			// An empty box, or one holding only ".", sends no stop or target.
+			double sl = double.TryParse(TxtSL.Text, out double sl_pips) ? sl_pips : 0d;
+			double tp = double.TryParse(TxtTP.Text, out double tp_pips) ? tp_pips : 0d;
 			// Fields that do not apply to the chosen option are sent as 0.
 			double rate = RbnRate.Checked && RbnRate.Enabled ? double.Parse(TxtPrice.Text) : 0d;
 			double diff_pips = RbnDiffPips.Checked && RbnDiffPips.Enabled ? double.Parse(TxtDiffPips.Text) : 0d;
