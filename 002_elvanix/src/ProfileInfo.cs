@@ -91,6 +91,7 @@ namespace elvanix {
 				Restore();
 			}
 			m_conn?.Close(); //	トランザクションの完了と同時にコネクションも閉じる
+			m_conn = null;
 		}
 
 		/// <summary>

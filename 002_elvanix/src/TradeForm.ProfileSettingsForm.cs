@@ -468,7 +468,7 @@ namespace elvanix
 			}
 			SetFormOkCancelOnInit();
 
-			m_profile_mode = EDIT_MODE.NONE;
+			m_symbol_mode = EDIT_MODE.NONE;
 			return;
 		}
 
