@@ -185,7 +185,6 @@ namespace Tests
 
                 Ui.Call(list, "DgvOrders_CellClick", buys, new DataGridViewCellEventArgs(7, 1));
                 Assert.Equal("最小ロットは半分決済ができません", Text(list, "LblStatus"));
-                ui.Pump(300);   // the list takes no new click until its next tick
                 Request(ui, ea, () => Ui.Call(list, "DgvOrders_CellClick", buys, new DataGridViewCellEventArgs(7, 0)));
                 ui.Until(() => buys.Rows.Count == 2 && (double)buys.Rows[0].Cells[2].Value == 0.20);
                 Request(ui, ea, () => Ui.Call(list, "DgvOrders_CellClick", buys, new DataGridViewCellEventArgs(8, 1)));
