@@ -106,8 +106,11 @@ namespace Tests
             Assert.Equal(new[] { (true, 1.09500, 1.09300), (false, 1.09850, 1.10050) },
                 ea.Pending.Select(o => (o.Buy, o.OpenPrice, o.StopLoss)));
 
-            Set(panel, "TxtDiffPips", "");
-            C<Button>(panel, "BtnBuy").PerformClick();
+            foreach (string pips in new[] { "", "." })
+            {
+                Set(panel, "TxtDiffPips", pips);
+                C<Button>(panel, "BtnBuy").PerformClick();
+            }
             Assert.Equal(2, ea.GetInt("RQ_ORDERING"));
             Assert.Equal(2, ea.Pending.Count);
 

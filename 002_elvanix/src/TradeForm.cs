@@ -988,16 +988,17 @@ namespace elvanix
 
 		private bool CheckLimitOrStop()
 		{
+			// A box that is empty or holds only "." gives no price.
 			if (RbnRate.Checked)
 			{
-				if (TxtPrice.Text == string.Empty)
+				if (!double.TryParse(TxtPrice.Text, out _))
 					return false;
 			}
 			else
 			{
 				if (RbnDiffPips.Checked)
 				{
-					if (TxtDiffPips.Text == string.Empty)
+					if (!double.TryParse(TxtDiffPips.Text, out _))
 						return false;
 				}
 			}
