@@ -197,7 +197,7 @@ namespace Tests
                 var half = C<Button>(list, "BtnSellHalfClosing");
                 Cursor.Position = half.PointToScreen(new Point(half.Width / 2, half.Height / 2));
                 var activate = new object[] { Message.Create(list.Handle, 0x21, IntPtr.Zero, IntPtr.Zero) };
-                Request(ui, ea, () => list.GetType().GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!.Invoke(list, activate));
+                Request(ui, ea, () => Ui.Call(list, "WndProc", activate));
                 Assert.Equal((IntPtr)2, ((Message)activate[0]).Result);
                 ui.Until(() => (double)sells.Rows[0].Cells[2].Value == 0.15);
 
